@@ -52,6 +52,7 @@ public class GameManager : MonoBehaviour {
 		isOver = false;
 		isPlaying = true;
 		isPaused = false;
+		Time.timeScale = 1;
 		bulletsFire = 0;
 		bulletsHit = 0;
 		Coins = 0;
@@ -126,7 +127,7 @@ public class GameManager : MonoBehaviour {
 		GameData.addConsecutiveWin();
 		GameData.setLevel (GameData.currentLevel + 1);
 		GUIManager.Instance.SetScreen (GUIManager.GameScreens.COMPLETE_SCREEN);
-		// Time stays frozen at scale 0 until something outside this class restores it.
+		// Time stays frozen at scale 0 until Resume or the next scene's start restores it.
 		Time.timeScale = 0;
 		isPlaying = false;
 	}	

@@ -31,6 +31,7 @@ public class Store : MonoBehaviour {
 	void OnEnable()
 	{
 		Instance = this;
+		Time.timeScale = 1;
 
 		GameData.loadData ();
 		
