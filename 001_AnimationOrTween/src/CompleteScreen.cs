@@ -60,7 +60,10 @@ public class CompleteScreen : MonoBehaviour {
 	}
 
 	public void On_SubmitButtonClicked () {
-
+		SwarmLeaderboard.submitScore (SwarmConsts.Leaderboard.HIGH_SCORE_ID, GameData.getHighScore (), delegate (int rank) {
+			GameData.setRank (rank);
+			Notification.Instance.showNotification (rank);
+		});
 	}
 
 	void CalculateScore(){
