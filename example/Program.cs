@@ -20,19 +20,29 @@ public static class Program
 		Scenes.Register();
 		Engine.Load(0);
 		string line;
-		while ((line = Console.ReadLine()) != null)
+		while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 		{
-			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length == 0) continue;
-			if (words[0] == "quit") break;
 			try
 			{
-				Command(words);
+				Do(line);
 			}
 			catch (Exception e)
 			{
 				Console.WriteLine("Cannot do that: " + (e is TargetInvocationException ? e.InnerException : e).Message);
 			}
+		}
+	}
+
+	// Carries out one command line; a scene it loads has run its first frame when it returns.
+	public static void Do(string line)
+	{
+		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		try
+		{
+			if (words.Length > 0) Command(words);
+		}
+		finally
+		{
 			Engine.Settle();
 		}
 	}
