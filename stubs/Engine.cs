@@ -270,7 +270,7 @@ namespace UnityEngine
 			foreach (GameObject o in root.transform.Tree().ToList())
 				foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().ToList())
 				{
-					bool wanted = b.enabled && o.activeInHierarchy && objects.Contains(o);
+					bool wanted = b.enabled && o.activeInHierarchy;
 					if (wanted && !b.live)
 					{
 						b.live = true;

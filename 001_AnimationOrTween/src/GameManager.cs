@@ -127,7 +127,7 @@ public class GameManager : MonoBehaviour {
 		GameData.addConsecutiveWin();
 		GameData.setLevel (GameData.currentLevel + 1);
 		GUIManager.Instance.SetScreen (GUIManager.GameScreens.COMPLETE_SCREEN);
-		// Time stays frozen at scale 0 until Resume or the next scene's start restores it.
+		// Time stays frozen at scale 0 until the next mission or the store starts.
 		Time.timeScale = 0;
 		isPlaying = false;
 	}	
