@@ -17,8 +17,8 @@ static class Play
 		Scenes.Register();
 	}
 
-	// Clears PlayerPrefs and what the video network answers, runs setup, then starts as the
-	// program does: the main menu first, then the scene asked for.
+	// Clears PlayerPrefs, the store's loaded cooldown and what the video network answers, runs
+	// setup, then starts as the program does: the main menu first, then the scene asked for.
 	public static void Open(int scene, Action setup = null)
 	{
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
@@ -26,7 +26,7 @@ static class Play
 		Time.timeScale = 1;
 		Advertisement.ready = true;
 		Advertisement.result = ShowResult.Finished;
-		Store.ResetRewardCooldownTime();
+		typeof(Store).GetField("_rewardCooldownTime", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new DateTime());
 		if (setup != null) setup();
 		Engine.Load(0);
 		if (scene != 0) Engine.Load(scene);

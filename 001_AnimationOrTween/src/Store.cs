@@ -162,8 +162,9 @@ public class Store : MonoBehaviour {
 	
 	private bool IsReady()
 	{
-		// Ready only once the cooldown time has passed and the ad zone reports a loaded video.
-		if (DateTime.Compare(DateTime.UtcNow, GetRewardCooldownTime()) > 0 )
+		// Ready only once the cooldown time has passed and the ad zone reports a loaded video. The
+		// cooldown is read before the clock, as a first read with none stored sets it to now.
+		if (DateTime.Compare(GetRewardCooldownTime(), DateTime.UtcNow) <= 0 )
 		{
 			return AdsManager.IsReady (zoneID);
 		}
