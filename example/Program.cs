@@ -68,7 +68,7 @@ public static class Program
 		for (used = 1; used < words.Length; used++)
 		{
 			string name = string.Join(" ", words, 1, used);
-			GameObject found = activeOnly ? GameObject.Find(name) : Engine.Objects.FirstOrDefault(o => o.name == name);
+			GameObject found = activeOnly ? GameObject.Find(name) : Named(name);
 			if (found != null)
 			{
 				type = null;
@@ -126,6 +126,11 @@ public static class Program
 		throw new ArgumentException("no field or property " + words[used + 1]);
 	}
 
+	static GameObject Named(string name)
+	{
+		return Engine.Objects.FirstOrDefault(o => o.name == name);
+	}
+
 	static int Words(Type type)
 	{
 		return type == typeof(MovingJoystick) ? 2 : 1;
@@ -143,7 +148,7 @@ public static class Program
 		string word = words[next++];
 		if (typeof(Component).IsAssignableFrom(type))
 		{
-			GameObject found = Engine.Objects.FirstOrDefault(o => o.name == word);
+			GameObject found = Named(word);
 			if (found == null) throw new ArgumentException("no object " + word);
 			return found.GetComponents<Component>().First(type.IsInstanceOfType);
 		}
