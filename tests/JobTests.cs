@@ -110,8 +110,14 @@ public class JobTests
 		Assert.Equal(0.5f, Get<UIProgressBar>("HealthBar").value);
 		Assert.Equal(0.4f, Get<UIProgressBar>("ArmorBar").value);
 		Assert.Equal("+2", Text("HealthText"));
+		Engine.PressKey(KeyCode.Escape);
+		Engine.Run(0.1f);
+		Do("send PauseScreen On_ResumeButtonClicked");
+		Assert.Equal(0.5f, Get<UIProgressBar>("HealthBar").value);
 		Do("send Controls On_HealthButtonRelease");
 		Assert.Equal(75f, player.hitPoints);
+		Do("send HealthBar UpdateHealth");
+		Assert.Equal(0.75f, Get<UIProgressBar>("HealthBar").value);
 		Assert.Equal("+1", Text("HealthText"));
 		Assert.Equal(1, GameData.getMediKit(GameData.MEDI_KIT));
 		Assert.Equal(1, GameData.getMedikitUse());

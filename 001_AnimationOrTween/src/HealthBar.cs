@@ -25,7 +25,7 @@ public class HealthBar : MonoBehaviour {
 		GameObject playerObj = Camera.main.transform.GetComponent<CameraControl>().playerObj;
 		FPSPlayerComponent = playerObj.GetComponent<FPSPlayer>();
 		healthValue = FPSPlayerComponent.hitPoints;
-		hitPoints = healthValue;
+		hitPoints = FPSPlayerComponent.maximumHitPoints;
 		UpdateHealthText();
 		UpdateHealth ();
 	}
@@ -37,8 +37,8 @@ public class HealthBar : MonoBehaviour {
 	public void UpdateHealth()
 	{
 		healthValue = FPSPlayerComponent.hitPoints;
-		// hitPoints is captured on enable, so the bar shows a fraction of that value. Example: 200
-		// at enable and 150 now gives 0.75.
+		// hitPoints holds the player's maximum, read on enable, so the bar shows a fraction of it.
+		// Example: a maximum of 200 and 150 now gives 0.75.
 		Health_Bar.value = (healthValue/hitPoints);
 	}
 	public void UpdateHealthText() 
