@@ -79,19 +79,18 @@ public class StoreRules
 	}
 
 	[Fact]
-	public void AFailedVideoSaysSoAndASkippedOneGivesNothing()
+	public void AFailedOrSkippedVideoSaysSoAndGivesNothing()
 	{
-		Open(2, () => Advertisement.result = ShowResult.Failed);
-		Do("send Store On_FreeCoinButtonClicked");
-		Do("send Store On_WatchVideoButtonClicked");
-		Engine.Run(0.05f);
-		Assert.Equal("Sorry! failed to load video. try again later", Text("Message"));
-		ClosesAfter(2);
-		Advertisement.result = ShowResult.Skipped;
-		Do("send Store On_FreeCoinButtonClicked");
-		Do("send Store On_WatchVideoButtonClicked");
-		Engine.Run(3);
-		Assert.Equal("Loading Please Wait..", Text("Message"));
+		Open(2);
+		foreach (ShowResult result in new[] { ShowResult.Failed, ShowResult.Skipped })
+		{
+			Advertisement.result = result;
+			Do("send Store On_FreeCoinButtonClicked");
+			Do("send Store On_WatchVideoButtonClicked");
+			Engine.Run(0.05f);
+			Assert.Equal("Sorry! failed to load video. try again later", Text("Message"));
+			ClosesAfter(2);
+		}
 		Assert.Equal("Coins: 99999936", Text("TotalCoins"));
 	}
 }

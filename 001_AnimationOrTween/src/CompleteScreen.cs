@@ -72,7 +72,7 @@ public class CompleteScreen : MonoBehaviour {
 		score_Button.enabled = false;
         GameData.settCoins (GameManager.Coins);
 
-		accuracy = ((float)GameManager.bulletsHit / ((float)GameManager.bulletsFire)) * 100f;
+		accuracy = GameManager.bulletsFire > 0 ? ((float)GameManager.bulletsHit / ((float)GameManager.bulletsFire)) * 100f : 0f;
 
 		float timer = GameManager.timeDuration - GameManager.Etimer;
 		// Example: 80% accuracy, 5 kills and a timer of 30 give (80+5)*100+30 = 8530.

@@ -545,7 +545,7 @@ public class GameData : MonoBehaviour {
 				case 9:
 					weaponOrder [count].weaponName = GameData.KATANA;
 					weaponOrder [count].haveWeapon = haveWeapon (9);
-					weaponOrder [count].weaponNumber = 8;
+					weaponOrder [count].weaponNumber = 9;
 					weaponOrder [count].ammo = 0;
 					weaponOrder [count].bulletsPerClip = 1;
 					weaponOrder [count].bulletsToReload = 1; 
@@ -596,7 +596,7 @@ public class GameData : MonoBehaviour {
 				case 12:
 					weaponOrder [count].weaponName = GameData.GRENADE + "3";
 					weaponOrder [count].haveWeapon = haveWeapon (12);
-					weaponOrder [count].weaponNumber =8;
+					weaponOrder [count].weaponNumber =12;
 					weaponOrder [count].ammo = getGrenade(GameData.GRENADE);
 					weaponOrder [count].bulletsPerClip = 1;
 					weaponOrder [count].bulletsToReload = 1; 
@@ -612,7 +612,7 @@ public class GameData : MonoBehaviour {
 				case 13:
 					weaponOrder [count].weaponName = GameData.SWORD;
 					weaponOrder [count].haveWeapon = haveWeapon (13);
-					weaponOrder [count].weaponNumber = 8;
+					weaponOrder [count].weaponNumber = 13;
 					weaponOrder [count].ammo = 0;
 					weaponOrder [count].bulletsPerClip = 1;
 					weaponOrder [count].bulletsToReload = 1; 

@@ -260,9 +260,13 @@ public class AdsManager
                 }
 
                 break;
-            // A skip calls neither callback.
+            // A skip gives no reward and calls the failed callback.
             case ShowResult.Skipped:
                 Debug.LogWarning("The ad was skipped before reaching the end.");
+                if (_handleFailed != null)
+                {
+                    _handleFailed();
+                }
                 break;
             case ShowResult.Failed:
                 Debug.LogError("The ad failed to be shown.");
