@@ -21,7 +21,7 @@ public class AdsManager
     /// Rotation slot for ShowAd. -1 means no ad shown yet; the value is stored under "AD_TO_SHOW"
     /// so the rotation resumes in the next session.
     /// </summary>
-    static private int Rnd = -1;
+    static private int adToShow = -1;
 
     static private AdsManager instance;
 
@@ -55,7 +55,7 @@ public class AdsManager
         if (isEnabled)
         {
             // Restores the slot saved by ShowAd, or -1 on first run.
-            Rnd = PlayerPrefs.GetInt("AD_TO_SHOW", -1);
+            adToShow = PlayerPrefs.GetInt("AD_TO_SHOW", -1);
 
             googleAd = Admob.Instance();
 
@@ -78,7 +78,7 @@ public class AdsManager
     }
 
     /// <summary>
-    /// Shows one full-screen ad from the network picked by Rnd and advances the slot. Slots run 0
+    /// Shows one full-screen ad from the network picked by adToShow and advances the slot. Slots run 0
     /// to 8; with the reset, -1 shows nothing and nine calls pass through every slot.
     /// </summary>
     public static void ShowAd()
@@ -91,25 +91,25 @@ public class AdsManager
 
             // After slot 8 the value becomes 9, which resets here to -1, so one call in every ten
             // shows nothing.
-            if (Rnd > 8)
-                Rnd = -1;
+            if (adToShow > 8)
+                adToShow = -1;
 
-            if (Rnd == 0)
+            if (adToShow == 0)
             {
                 Heyzap.HZInterstitialAd.Show();
 
                 Debug.Log("0.HZInterstitialAd.show ()");
 
             }
-            else if (Rnd == 1)
+            else if (adToShow == 1)
             {
                 ShowInterstitial();
             }
-            else if (Rnd == 2)
+            else if (adToShow == 2)
             {
                 ShowInterstitial();
             }
-            else if (Rnd == 3)
+            else if (adToShow == 3)
             {
                 if (Advertisement.IsReady(string.Empty))
                 {
@@ -120,28 +120,28 @@ public class AdsManager
                     Heyzap.HZInterstitialAd.Show();
                 }
             }
-            else if (Rnd == 4)
+            else if (adToShow == 4)
             {
                 // Shows whatever is cached and then caches the next one for later calls.
                 ChartboostSDK.Chartboost.showInterstitial(ChartboostSDK.CBLocation.Default);
                 ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.Default);
             }
-            else if (Rnd == 5)
+            else if (adToShow == 5)
             {
                 Heyzap.HZInterstitialAd.Show();
             }
-            else if (Rnd == 6)
+            else if (adToShow == 6)
             {
                 ShowInterstitial();
 
             }
-            else if (Rnd == 7)
+            else if (adToShow == 7)
             {
 
                 ShowInterstitial();
 
             }
-            else if (Rnd == 8)
+            else if (adToShow == 8)
             {
                 if (Advertisement.IsReady(string.Empty))
                 {
@@ -154,8 +154,8 @@ public class AdsManager
             }
 
             // Saved right away so the place in the rotation survives the app being killed.
-            Rnd++;
-            PlayerPrefs.SetInt("AD_TO_SHOW", Rnd);
+            adToShow++;
+            PlayerPrefs.SetInt("AD_TO_SHOW", adToShow);
             PlayerPrefs.Save();
 
 

@@ -23,8 +23,8 @@ public class ArmorBar : MonoBehaviour {
 
 		// The player is reached through the main camera's CameraControl, so both must exist when
 		// this enables.
-		GameObject fooPlayer = Camera.main.transform.GetComponent<CameraControl>().playerObj;
-		FPSPlayerComponent = fooPlayer.GetComponent<FPSPlayer>();
+		GameObject playerObj = Camera.main.transform.GetComponent<CameraControl>().playerObj;
+		FPSPlayerComponent = playerObj.GetComponent<FPSPlayer>();
 
 
 		isArmor = GameData.isArmor;

@@ -29,18 +29,18 @@ public class GameManager : MonoBehaviour {
 	{
 		// The value read now picks the spawn point, and the next one is stored for the following
 		// start, cycling 0, 1, 2. LocationObj needs at least 3 entries.
-		int ran = PlayerPrefs.GetInt ("LOCATION_P", 0); 
+		int location = PlayerPrefs.GetInt ("LOCATION_P", 0); 
 
-		if (ran == 0) {
+		if (location == 0) {
 			PlayerPrefs.SetInt ("LOCATION_P",1); 
-		}else if (ran == 1) {
+		}else if (location == 1) {
 			PlayerPrefs.SetInt ("LOCATION_P",2); 
-		}else if (ran == 2) {
+		}else if (location == 2) {
 			PlayerPrefs.SetInt ("LOCATION_P",0); 
 		}
 
-		playerObj.transform.position = LocationObj [ran].transform.position;
-		playerObj.transform.rotation = LocationObj [ran].transform.rotation;
+		playerObj.transform.position = LocationObj [location].transform.position;
+		playerObj.transform.rotation = LocationObj [location].transform.rotation;
 		playerObj.SetActive (true);
 		GuiObj.SetActive (true);
 		// Must run before totalEnemies is computed, because it loads currentLevel.

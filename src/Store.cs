@@ -117,7 +117,7 @@ public class Store : MonoBehaviour {
 	{
 		if (IsReady())
 		{
-			AdsManager.ShowRewardAd (zoneID, RewardUserAndUpdateCooldownTime, handelFailed);
+			AdsManager.ShowRewardAd (zoneID, RewardUserAndUpdateCooldownTime, handleFailed);
 			
 			msg.text = "Loading Please Wait..";
 		}
@@ -188,7 +188,7 @@ public class Store : MonoBehaviour {
 		Invoke ("ShowStore", 2.5f);
 	}
 
-	private void handelFailed()
+	private void handleFailed()
 	{
 		msg.text = "Sorry! failed to load video. try again later";
 		Invoke ("ShowStore", 2.0f);
