@@ -9,7 +9,7 @@ public class CompleteScreen : MonoBehaviour {
 	public UILabel  Scores_Text;
 	public UIButton score_Button;
 	float accuracy;
-	int scoer;
+	int score;
 
 	
 	void Start () {
@@ -20,12 +20,12 @@ public class CompleteScreen : MonoBehaviour {
 
 
 
-        // The score must be computed first, because the labels below read accuracy and scoer.
+        // The score must be computed first, because the labels below read accuracy and score.
         CalculateScore ();
 		Kills_Text.text = "Kills: " + GameManager.enemyKilled.ToString ();
 		Coins_Text.text = "Coins: " + GameManager.Coins.ToString ();
 		Accuracy_Text.text = "Accuracy: " + Mathf.Round (accuracy).ToString ()+"%";
-		Scores_Text.text = "Score: " + scoer.ToString ("N0");
+		Scores_Text.text = "Score: " + score.ToString ("N0");
 
         AdsManager.ShowBannerAd();
         AdsManager.ShowAd();
@@ -72,14 +72,14 @@ public class CompleteScreen : MonoBehaviour {
 		score_Button.enabled = false;
         GameData.settCoins (GameManager.Coins);
 
-		accuracy = GameManager.bulletsFire > 0 ? ((float)GameManager.bulletsHit / ((float)GameManager.bulletsFire)) * 100f : 0f;
+		accuracy = GameManager.bulletsFire > 0 ? (float)GameManager.bulletsHit / GameManager.bulletsFire * 100f : 0f;
 
 		float timer = GameManager.timeDuration - GameManager.Etimer;
 		// Example: 80% accuracy, 5 kills and a timer of 30 give (80+5)*100+30 = 8530.
-		scoer = (int)((accuracy + (float)GameManager.enemyKilled) * 100f + timer);
+		score = (int)((accuracy + GameManager.enemyKilled) * 100f + timer);
 
-		if (scoer > GameData.getHighScore ()) {
-            GameData.setHighScore (scoer);
+		if (score > GameData.getHighScore ()) {
+            GameData.setHighScore (score);
 
 			score_Button.enabled = true;
 		}

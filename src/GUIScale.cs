@@ -23,7 +23,7 @@ public class GUIScale
 	private static int      scaledWidth = 0;
 	private static int      scaledHeight = 0;
 
-	private static Matrix4x4 orginalMatrix;
+	private static Matrix4x4 originalMatrix;
 	private static int depth = 0;
 
 	public static void Begin() {
@@ -32,11 +32,11 @@ public class GUIScale
 			return; 
 		}
 
-		scale       = (float) Screen.height / (float) semanticHeight;
+		scale       = (float) Screen.height / semanticHeight;
 		scaleVector.x = scale;
 		scaleVector.y = scale;
 
-		orginalMatrix = GUI.matrix;
+		originalMatrix = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scaleVector);
 		scaledWidth    = (int) (Screen.width  / scale);
 		scaledHeight   = (int) (Screen.height / scale);
@@ -53,7 +53,7 @@ public class GUIScale
 			return;
 		}
 
-		GUI.matrix = orginalMatrix;
+		GUI.matrix = originalMatrix;
 
 		scale          = 1f;
 		scaledWidth    = Screen.width;
