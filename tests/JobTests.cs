@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// One test a job, in the order of the jobs list.
+// One test for each thing the game does, played through the start's scenes and commands.
 public class JobTests
 {
 	[Fact]
